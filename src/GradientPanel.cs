@@ -37,6 +37,9 @@ namespace App
         public bool CustomPaddingEnabled = true;
         private float sigmaAlpha = 0.5f;
         private float sigmaBeta = 0.5f;
+        private bool showShadow;
+        private Color shadowColor = Color.Black;
+        private int shadowOffset = 5;
 
         public GradientPanel()
         {
@@ -194,9 +197,9 @@ namespace App
             set
             {
                 this.CustomPaddingEnabled = value;
-                // Setting HeaderHeight to itself reapplies the dock padding for the new padding
-                // mode.
-                this.HeaderHeight = this.HeaderHeight;
+                // Setting HeaderHeight to the stored header height reapplies the dock padding for
+                // the new padding mode.
+                this.HeaderHeight = this.headerHeight;
                 this.Invalidate();
             }
         }
@@ -438,6 +441,45 @@ namespace App
             }
         }
 
+        public bool ShowShadow
+        {
+            get
+            {
+                return this.showShadow;
+            }
+            set
+            {
+                this.showShadow = value;
+                this.Invalidate();
+            }
+        }
+
+        public Color ShadowColor
+        {
+            get
+            {
+                return this.shadowColor;
+            }
+            set
+            {
+                this.shadowColor = value;
+                this.Invalidate();
+            }
+        }
+
+        public int ShadowOffset
+        {
+            get
+            {
+                return this.shadowOffset;
+            }
+            set
+            {
+                this.shadowOffset = value;
+                this.Invalidate();
+            }
+        }
+
         public static GraphicsPath CreateRoundedPath(RectangleF rect, int radius, bool flatTop, bool flatBottom)
         {
             GraphicsPath path;
@@ -567,6 +609,20 @@ namespace App
             clientRectangle.Width -= this.borderWidth;
             clientRectangle.Height -= this.borderWidth + ((int)num2);
             clientRectangle.Y += (int)num2;
+            if (this.showShadow)
+            {
+                // The body gives up ShadowOffset pixels on the right and bottom. The same shape,
+                // moved that far right and down, is filled with the shadow colour beneath it.
+                clientRectangle.Width -= this.shadowOffset;
+                clientRectangle.Height -= this.shadowOffset;
+                Rectangle shadowRectangle = clientRectangle;
+                shadowRectangle.Offset(this.shadowOffset, this.shadowOffset);
+                GraphicsPath shadowPath = CreateRoundedPath(shadowRectangle, this.CornerRadius, this.flatTop, this.flatBottom);
+                SolidBrush shadowBrush = new SolidBrush(this.shadowColor);
+                e.Graphics.FillPath(shadowBrush, shadowPath);
+                shadowBrush.Dispose();
+                shadowPath.Dispose();
+            }
             // The end point is one pixel short of the far edge, so the last row or column gets the
             // end colour.
             LinearGradientBrush brush = this.GradientVertical ? new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(clientRectangle.X, (clientRectangle.Y + clientRectangle.Height) - 1), this.gradientStart, this.gradientEnd) : new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(clientRectangle.Width - 1, clientRectangle.Y), this.gradientStart, this.gradientEnd);

@@ -9,7 +9,7 @@ namespace App
 	public class HelpTipControl : global::System.Windows.Forms.UserControl
 	{
 		private global::System.ComponentModel.IContainer components;
-		private GradientPanel2 taskPanel;
+		private GradientPanel taskPanel;
 		private global::System.Windows.Forms.PictureBox pictureBox;
 		private global::System.Windows.Forms.Label label;
 		public HelpTipControl()
@@ -29,7 +29,7 @@ namespace App
 		}
 		private void InitializeComponent()
 		{
-			taskPanel = new GradientPanel2();
+			taskPanel = new GradientPanel();
 			pictureBox = new PictureBox();
 			label = new Label();
 			taskPanel.SuspendLayout();
@@ -42,32 +42,32 @@ namespace App
 			taskPanel.Controls.Add(label);
 			taskPanel.Controls.Add(pictureBox);
 			taskPanel.Dock = DockStyle.Fill;
-			taskPanel.GradientStartColor = Color.White;
-			taskPanel.GradientEndColor = Color.WhiteSmoke;
-			taskPanel.VerticalGradient = true;
+			taskPanel.GradientStart = Color.White;
+			taskPanel.GradientEnd = Color.WhiteSmoke;
+			taskPanel.GradientVertical = true;
 			taskPanel.ForeColor = Color.Silver;
-			taskPanel.BellShapeAlpha = 0f;
-			taskPanel.BellShapeBeta = 0.8f;
-			taskPanel.IconImage = null;
+			taskPanel.SigmaAlpha = 0f;
+			taskPanel.SigmaBeta = 0.8f;
+			taskPanel.PictureImage = null;
 			taskPanel.Location = new Point(0, 0);
 			taskPanel.Name = "TaskPanel";
 			taskPanel.Padding = new Padding(0, 40, 0, 0);
 			taskPanel.CornerRadius = 30;
-			taskPanel.RoundBottomCorners = false;
-			taskPanel.RoundTopCorners = false;
+			taskPanel.FlatTop = false;
+			taskPanel.FlatBottom = false;
 			taskPanel.ShowShadow = false;
 			taskPanel.ShadowColor = Color.Black;
 			taskPanel.ShadowOffset = 10;
-			taskPanel.UseCustomHeight = true;
+			taskPanel.UseCustomPadding = true;
 			taskPanel.Size = new Size(389, 341);
 			taskPanel.TabIndex = 66;
-			taskPanel.Caption = "Arial";
-			taskPanel.TextFont = new Font("Arial", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
-			taskPanel.HighlightColor = Color.FromArgb(136, 170, 215);
-			taskPanel.CaptionScale = 0.75;
-			taskPanel.CaptionColor = Color.Black;
-			taskPanel.HighlightEndColor = Color.FromArgb(211, 225, 241);
-			taskPanel.CaptionHeight = 35;
+			taskPanel.CaptionText = "Arial";
+			taskPanel.TitleFont = new Font("Arial", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			taskPanel.GradientInnerStart = Color.FromArgb(136, 170, 215);
+			taskPanel.ImageScale = 0.75;
+			taskPanel.TextColor = Color.Black;
+			taskPanel.GradientInnerEnd = Color.FromArgb(211, 225, 241);
+			taskPanel.HeaderHeight = 35;
 			taskPanel.SizeChanged += call;
 			pictureBox.Image = Resources2.HelpImage;
 			pictureBox.Location = new Point(259, 2);
