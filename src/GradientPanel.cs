@@ -148,6 +148,7 @@ namespace App
             set
             {
                 this.watermark = value;
+                this.Invalidate();
             }
         }
 
@@ -213,11 +214,11 @@ namespace App
             set
             {
                 this.cornerRadius = value;
-                // Raising the radius also raises the header height field, keeping the header at
-                // least as tall as the radius.
+                // Raising the radius also raises the header height, and with it the dock padding,
+                // keeping the header at least as tall as the radius.
                 if (this.cornerRadius > this.headerHeight)
                 {
-                    this.headerHeight = this.cornerRadius;
+                    this.HeaderHeight = this.cornerRadius;
                 }
                 this.Invalidate();
             }
@@ -624,8 +625,9 @@ namespace App
                 shadowPath.Dispose();
             }
             // The end point is one pixel short of the far edge, so the last row or column gets the
-            // end colour.
-            LinearGradientBrush brush = this.GradientVertical ? new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(clientRectangle.X, (clientRectangle.Y + clientRectangle.Height) - 1), this.gradientStart, this.gradientEnd) : new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(clientRectangle.Width - 1, clientRectangle.Y), this.gradientStart, this.gradientEnd);
+            // end colour. A body one pixel across still gets an end point apart from the start, as
+            // the brush refuses two equal points.
+            LinearGradientBrush brush = this.GradientVertical ? new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(clientRectangle.X, (clientRectangle.Y + Math.Max(clientRectangle.Height, 2)) - 1), this.gradientStart, this.gradientEnd) : new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(Math.Max(clientRectangle.Width, 2) - 1, clientRectangle.Y), this.gradientStart, this.gradientEnd);
             GraphicsPath path = CreateRoundedPath(clientRectangle, this.CornerRadius, this.flatTop, this.flatBottom);
             e.Graphics.FillPath(brush, path);
             path.Dispose();
@@ -640,7 +642,7 @@ namespace App
             Region clip = e.Graphics.Clip;
             // The header is painted through a clip the height of the header strip. Only the
             // rounded top of the taller path below is visible.
-            e.Graphics.Clip = new Region(rect);
+            e.Graphics.SetClip(rect);
             // The header path is made twice the header height, so its lower corners fall outside
             // the clip and the strip has a straight bottom edge.
             rect.Height += this.HeaderHeight;
@@ -660,6 +662,7 @@ namespace App
             // The clip is restored before the border and caption, which must not be limited to the
             // header.
             e.Graphics.Clip = clip;
+            clip.Dispose();
             path2.Dispose();
             brush.Dispose();
             GraphicsPath path3 = CreateRoundedPath(clientRectangle, this.CornerRadius, this.flatTop, this.flatBottom);

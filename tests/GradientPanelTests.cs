@@ -45,6 +45,13 @@ namespace App.Tests
             Color left = bitmap.GetPixel(15, 100);
             Color right = bitmap.GetPixel(185, 100);
             Assert.True(left.R > left.B && right.B > right.R, left + " " + right);
+
+            // A body one pixel across still paints, in either direction.
+            panel.Size = new Size(5, 200);
+            Draw(panel);
+            panel.GradientVertical = true;
+            panel.Size = new Size(200, 5);
+            Draw(panel);
         }
 
         [Fact]
