@@ -19,8 +19,8 @@ namespace App
         private Image pictureImage;
         private Font titleFont;
         private Image watermark;
-        private bool flatTop;
-        private bool flatBottom;
+        private bool roundBottomCorners;
+        private bool roundTopCorners;
         private bool highlightVertical;
         private string captionText = "";
         private double imageScale = 0.75;
@@ -113,15 +113,15 @@ namespace App
             }
         }
 
-        public bool FlatTop
+        public bool RoundBottomCorners
         {
             get
             {
-                return this.flatTop;
+                return this.roundBottomCorners;
             }
             set
             {
-                this.flatTop = value;
+                this.roundBottomCorners = value;
                 this.Invalidate();
             }
         }
@@ -176,15 +176,15 @@ namespace App
             }
         }
 
-        public bool FlatBottom
+        public bool RoundTopCorners
         {
             get
             {
-                return this.flatBottom;
+                return this.roundTopCorners;
             }
             set
             {
-                this.flatBottom = value;
+                this.roundTopCorners = value;
                 this.Invalidate();
             }
         }
@@ -481,7 +481,7 @@ namespace App
             }
         }
 
-        public static GraphicsPath CreateRoundedPath(RectangleF rect, int radius, bool flatTop, bool flatBottom)
+        public static GraphicsPath CreateRoundedPath(RectangleF rect, int radius, bool roundBottomCorners, bool roundTopCorners)
         {
             GraphicsPath path;
             if (radius <= 0)
@@ -505,7 +505,7 @@ namespace App
             GraphicsPath path2 = new GraphicsPath();
             // A 1 by 1 arc box gives a corner that is square to the eye, so the size of each box
             // decides which corners look rounded.
-            if (!flatBottom)
+            if (!roundTopCorners)
             {
                 width = 1f;
                 size = new SizeF(width, width);
@@ -517,9 +517,9 @@ namespace App
             path2.AddArc(r, 270f, 90f);
             // The bottom arcs go back to full size only when the top is flat and the bottom is
             // not.
-            if (!flatBottom)
+            if (!roundTopCorners)
             {
-                if (flatTop)
+                if (roundBottomCorners)
                 {
                     width = radius * 2f;
                     size = new SizeF(width, width);
@@ -527,9 +527,9 @@ namespace App
                     r.X = rect.Right - width;
                 }
             }
-            // Without a flat top, the bottom corners use 1-pixel boxes; r.X is placed so the box
-            // ends at the right edge.
-            if (!flatTop)
+            // Without rounded bottom corners, the bottom arcs use 1-pixel boxes; r.X is placed so
+            // the box ends at the right edge.
+            if (!roundBottomCorners)
             {
                 width = 1f;
                 size = new SizeF(width, width);
@@ -618,7 +618,7 @@ namespace App
                 clientRectangle.Height -= this.shadowOffset;
                 Rectangle shadowRectangle = clientRectangle;
                 shadowRectangle.Offset(this.shadowOffset, this.shadowOffset);
-                GraphicsPath shadowPath = CreateRoundedPath(shadowRectangle, this.CornerRadius, this.flatTop, this.flatBottom);
+                GraphicsPath shadowPath = CreateRoundedPath(shadowRectangle, this.CornerRadius, this.roundBottomCorners, this.roundTopCorners);
                 SolidBrush shadowBrush = new SolidBrush(this.shadowColor);
                 e.Graphics.FillPath(shadowBrush, shadowPath);
                 shadowBrush.Dispose();
@@ -628,7 +628,7 @@ namespace App
             // end colour. A body one pixel across still gets an end point apart from the start, as
             // the brush refuses two equal points.
             LinearGradientBrush brush = this.GradientVertical ? new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(clientRectangle.X, (clientRectangle.Y + Math.Max(clientRectangle.Height, 2)) - 1), this.gradientStart, this.gradientEnd) : new LinearGradientBrush(new Point(clientRectangle.X, clientRectangle.Y), new Point(Math.Max(clientRectangle.Width, 2) - 1, clientRectangle.Y), this.gradientStart, this.gradientEnd);
-            GraphicsPath path = CreateRoundedPath(clientRectangle, this.CornerRadius, this.flatTop, this.flatBottom);
+            GraphicsPath path = CreateRoundedPath(clientRectangle, this.CornerRadius, this.roundBottomCorners, this.roundTopCorners);
             e.Graphics.FillPath(brush, path);
             path.Dispose();
             brush.Dispose();
@@ -646,7 +646,7 @@ namespace App
             // The header path is made twice the header height, so its lower corners fall outside
             // the clip and the strip has a straight bottom edge.
             rect.Height += this.HeaderHeight;
-            GraphicsPath path2 = CreateRoundedPath(rect, this.CornerRadius, false, this.flatBottom);
+            GraphicsPath path2 = CreateRoundedPath(rect, this.CornerRadius, false, this.roundTopCorners);
             if (this.highlightVertical)
             {
                 brush = new LinearGradientBrush(new Point(0, 0), new Point(0, rect.Height - this.CornerRadius), this.gradientInnerStart, this.gradientInnerEnd);
@@ -665,7 +665,7 @@ namespace App
             clip.Dispose();
             path2.Dispose();
             brush.Dispose();
-            GraphicsPath path3 = CreateRoundedPath(clientRectangle, this.CornerRadius, this.flatTop, this.flatBottom);
+            GraphicsPath path3 = CreateRoundedPath(clientRectangle, this.CornerRadius, this.roundBottomCorners, this.roundTopCorners);
             Pen p = new Pen(this.borderColor, (float)this.borderWidth);
             e.Graphics.DrawPath(p, path3);
             // A separator line runs along the bottom of the header. It uses the same pen as the

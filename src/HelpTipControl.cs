@@ -53,8 +53,8 @@ namespace App
 			taskPanel.Name = "TaskPanel";
 			taskPanel.Padding = new Padding(0, 40, 0, 0);
 			taskPanel.CornerRadius = 30;
-			taskPanel.FlatTop = false;
-			taskPanel.FlatBottom = false;
+			taskPanel.RoundBottomCorners = false;
+			taskPanel.RoundTopCorners = false;
 			taskPanel.ShowShadow = false;
 			taskPanel.ShadowColor = Color.Black;
 			taskPanel.ShadowOffset = 10;
