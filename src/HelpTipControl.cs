@@ -68,7 +68,7 @@ namespace App
 			taskPanel.TextColor = Color.Black;
 			taskPanel.GradientInnerEnd = Color.FromArgb(211, 225, 241);
 			taskPanel.HeaderHeight = 35;
-			taskPanel.SizeChanged += call;
+			taskPanel.SizeChanged += taskPanel_SizeChanged;
 			pictureBox.Image = Resources2.HelpImage;
 			pictureBox.Location = new Point(259, 2);
 			pictureBox.Name = "pictureBox1";
@@ -96,7 +96,7 @@ namespace App
 		/// Keeps the icon at the top right as the docked panel resizes; without it the icon stays
 		/// at its old x.
 		/// </summary>
-		void call(Object sender, EventArgs e)
+		void taskPanel_SizeChanged(Object sender, EventArgs e)
 		{
 			pictureBox.Location = new Point(Width - pictureBox.Width - 5, 3);
 		}
