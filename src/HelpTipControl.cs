@@ -69,7 +69,7 @@ namespace App
 			taskPanel.GradientInnerEnd = Color.FromArgb(211, 225, 241);
 			taskPanel.HeaderHeight = 35;
 			taskPanel.SizeChanged += taskPanel_SizeChanged;
-			pictureBox.Image = Resources2.HelpImage;
+			pictureBox.Image = Resources.HelpImage;
 			pictureBox.Location = new Point(259, 2);
 			pictureBox.Name = "pictureBox1";
 			pictureBox.Size = new Size(36, 33);
