@@ -570,8 +570,8 @@ namespace App
                 else if (rect.Width < rect.Height)
                 {
                     width = rect.Width;
-                    SizeF ef2 = new SizeF(width, width);
-                    r = new RectangleF(rect.Location, ef2);
+                    SizeF size = new SizeF(width, width);
+                    r = new RectangleF(rect.Location, size);
                     path.AddArc(r, 180f, 180f);
                     r.Y = rect.Bottom - width;
                     path.AddArc(r, 0f, 180f);
@@ -594,22 +594,21 @@ namespace App
 
         private void OnPanelPaint(object sender, PaintEventArgs e)
         {
-            SmoothingMode smoothingMode = e.Graphics.SmoothingMode;
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             e.Graphics.FillRectangle(Brushes.Transparent, base.ClientRectangle);
             Rectangle clientRectangle = base.ClientRectangle;
             // With an icon, the body moves down by a third of the icon height, so the icon
             // overhangs the top edge. A 24-pixel box gives 8.
-            float num2 = ((float)this.pictureBox.Height) / 3f;
+            float iconOverhang = this.pictureBox.Height / 3f;
             if (this.pictureImage == null)
             {
-                num2 = 0f;
+                iconOverhang = 0f;
             }
             // The pen is centred on the path, so the right and bottom sides are pulled in by the
             // border width to keep the stroke inside the client area.
             clientRectangle.Width -= this.borderWidth;
-            clientRectangle.Height -= this.borderWidth + ((int)num2);
-            clientRectangle.Y += (int)num2;
+            clientRectangle.Height -= this.borderWidth + (int)iconOverhang;
+            clientRectangle.Y += (int)iconOverhang;
             if (this.showShadow)
             {
                 // The body gives up ShadowOffset pixels on the right and bottom. The same shape,
@@ -632,10 +631,10 @@ namespace App
             e.Graphics.FillPath(brush, path);
             path.Dispose();
             brush.Dispose();
-            float num3 = 0f;
+            float iconRight = 0f;
             if (this.pictureImage != null)
             {
-                num3 = this.pictureBox.Width + this.pictureBox.Left;
+                iconRight = this.pictureBox.Width + this.pictureBox.Left;
             }
             Rectangle rect = clientRectangle;
             rect.Height = this.HeaderHeight;
@@ -646,7 +645,7 @@ namespace App
             // The header path is made twice the header height, so its lower corners fall outside
             // the clip and the strip has a straight bottom edge.
             rect.Height += this.HeaderHeight;
-            GraphicsPath path2 = CreateRoundedPath(rect, this.CornerRadius, false, this.roundTopCorners);
+            GraphicsPath headerPath = CreateRoundedPath(rect, this.CornerRadius, false, this.roundTopCorners);
             if (this.highlightVertical)
             {
                 brush = new LinearGradientBrush(new Point(0, 0), new Point(0, rect.Height - this.CornerRadius), this.gradientInnerStart, this.gradientInnerEnd);
@@ -658,34 +657,34 @@ namespace App
             // SetSigmaBellShape requires both values to lie between 0 and 1, which the SigmaAlpha
             // and SigmaBeta setters enforce.
             brush.SetSigmaBellShape(this.SigmaAlpha, this.SigmaBeta);
-            e.Graphics.FillPath(brush, path2);
+            e.Graphics.FillPath(brush, headerPath);
             // The clip is restored before the border and caption, which must not be limited to the
             // header.
             e.Graphics.Clip = clip;
             clip.Dispose();
-            path2.Dispose();
+            headerPath.Dispose();
             brush.Dispose();
-            GraphicsPath path3 = CreateRoundedPath(clientRectangle, this.CornerRadius, this.roundBottomCorners, this.roundTopCorners);
-            Pen p = new Pen(this.borderColor, (float)this.borderWidth);
-            e.Graphics.DrawPath(p, path3);
+            GraphicsPath borderPath = CreateRoundedPath(clientRectangle, this.CornerRadius, this.roundBottomCorners, this.roundTopCorners);
+            Pen p = new Pen(this.borderColor, this.borderWidth);
+            e.Graphics.DrawPath(p, borderPath);
             // A separator line runs along the bottom of the header. It uses the same pen as the
             // border.
-            PointF ptf = new PointF((float)clientRectangle.X, (float)(clientRectangle.Y + this.headerHeight));
-            PointF ptf2 = new PointF((float)((clientRectangle.X + clientRectangle.Width) - 1), ptf.Y);
-            e.Graphics.DrawLine(p, ptf, ptf2);
+            PointF separatorStart = new PointF(clientRectangle.X, clientRectangle.Y + this.headerHeight);
+            PointF separatorEnd = new PointF((clientRectangle.X + clientRectangle.Width) - 1, separatorStart.Y);
+            e.Graphics.DrawLine(p, separatorStart, separatorEnd);
             p.Dispose();
-            path3.Dispose();
-            SizeF ef = e.Graphics.MeasureString(this.captionText, this.titleFont);
+            borderPath.Dispose();
+            SizeF captionSize = e.Graphics.MeasureString(this.captionText, this.titleFont);
             // The caption starts one corner radius in, so it clears the rounded corner. It is
             // centred vertically in the header.
-            PointF point = new PointF((float)this.cornerRadius, (this.headerHeight - ef.Height) / 2f);
+            PointF point = new PointF(this.cornerRadius, (this.headerHeight - captionSize.Height) / 2f);
             // With an icon, the caption also moves past its right edge. The default box at x=6, 24
             // wide, adds 30.
-            point.X += num3;
-            point.Y += num2;
-            SolidBrush brush2 = new SolidBrush(this.textColor);
-            e.Graphics.DrawString(this.captionText, this.titleFont, brush2, point);
-            brush2.Dispose();
+            point.X += iconRight;
+            point.Y += iconOverhang;
+            SolidBrush textBrush = new SolidBrush(this.textColor);
+            e.Graphics.DrawString(this.captionText, this.titleFont, textBrush, point);
+            textBrush.Dispose();
             if (this.watermark != null)
             {
                 // The watermark is drawn at the control origin, 6 pixels smaller than the header
