@@ -77,14 +77,14 @@ namespace App
             base.SuspendLayout();
             this.pictureBox.Location = new Point(6, 4);
             this.pictureBox.Name = "suppyChainPictureBox";
-            this.pictureBox.Size = new Size(0x18, 0x18);
+            this.pictureBox.Size = new Size(24, 24);
             this.pictureBox.TabIndex = 0;
             this.pictureBox.TabStop = false;
             this.BackColor = Color.Transparent;
             base.Controls.Add(this.pictureBox);
             this.DoubleBuffered = true;
             this.Name = "SeriesTaskPanel";
-            this.Size = new Size(0x180, 0x15a);
+            this.Size = new Size(384, 346);
             this.Resize += new EventHandler(this.OnPanelResize);
             this.Paint += new PaintEventHandler(this.OnPanelPaint);
             ((ISupportInitialize)this.pictureBox).EndInit();
